@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class SwingingTrapInTriggerSound : MonoBehaviour
+{
+    public AudioSource swoosh;
+    void OnTriggerEnter(Collider other)
+    {
+        if(other.tag == ("PlayerOne"))
+        {
+        }
+    }
+}
