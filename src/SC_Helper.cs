@@ -19,8 +19,8 @@ public class SC_Helper : MonoBehaviour
 	{
 		foreach(Transform child in currentObject.transform)
 		{
-			// Compares the child's name, not its tag, and looks at direct children only.
-			if(child.name == tag)
+			// Looks at direct children only.
+			if(child.tag == tag)
 			{
 				return child.gameObject;
 			}

@@ -7,6 +7,7 @@ public class SwingingTrapInTriggerSound : MonoBehaviour
     {
         if(other.tag == ("PlayerOne"))
         {
+            swoosh.Play();
         }
     }
 }

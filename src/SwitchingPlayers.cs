@@ -12,7 +12,7 @@ public class SwitchingPlayers : MonoBehaviour
     /// <summary>
     /// Names the player the next SwitchPlayer call activates. It alternates between 1 and 2.
     /// </summary>
-    int whichPlayerIsActive = 1;
+    int whichPlayerIsActive = 2;
 
     /// <summary>
     /// Only player one's camera and AudioListener start enabled, so a single listener is active.

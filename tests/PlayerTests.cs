@@ -58,4 +58,35 @@ public class PlayerTests : EngineTest
         player.Jump();
         Assert.Equal(5.1f, rb.velocity.y, 3);
     }
+
+    [Fact]
+    public void EachSwitchSwapsPlayerCameraAndListenerAndTheTriggerHidesTheSwapButton()
+    {
+        SwitchingPlayers switching = Add<SwitchingPlayers>();
+        switching.player1 = Make("PlayerOne");
+        switching.player2 = Make("PlayerTwo");
+        switching.cam1 = Make();
+        switching.cam2 = Make();
+        switching.audioListen1 = Add<AudioListener>();
+        switching.audioListen2 = Add<AudioListener>();
+        void AssertPlayerOneSet(bool active)
+        {
+            Assert.All(new[] { switching.player1, switching.cam1, switching.audioListen1.gameObject }, o => Assert.Equal(active, o.activeSelf));
+            Assert.All(new[] { switching.player2, switching.cam2, switching.audioListen2.gameObject }, o => Assert.Equal(!active, o.activeSelf));
+        }
+        Engine.Frame();
+        AssertPlayerOneSet(true);
+        switching.SwitchPlayer();
+        AssertPlayerOneSet(false);
+        switching.SwitchPlayer();
+        AssertPlayerOneSet(true);
+
+        SwapButtonDisableTrigger trigger = Add<SwapButtonDisableTrigger>();
+        trigger.swapButton = Make();
+        Engine.Frame();
+        Engine.Touch("OnTriggerEnter", switching.player2, trigger.gameObject);
+        Assert.True(trigger.swapButton.activeSelf);
+        Engine.Touch("OnTriggerEnter", switching.player1, trigger.gameObject);
+        Assert.False(trigger.swapButton.activeSelf);
+    }
 }
