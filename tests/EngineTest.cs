@@ -28,6 +28,27 @@ public abstract class EngineTest
         return made;
     }
 
+    /// <summary>A player as a level holds it: Player with its Rigidbody and Animator.</summary>
+    protected static Player MakePlayer(string tag)
+    {
+        GameObject body = Make(tag);
+        body.AddComponent<Rigidbody>();
+        body.AddComponent<Animator>();
+        return body.AddComponent<Player>();
+    }
+
+    protected static GameObject MakeHidden()
+    {
+        GameObject made = Make();
+        made.SetActive(false);
+        return made;
+    }
+
+    protected static void AssertActive(bool active, params GameObject[] objects)
+    {
+        Assert.All(objects, o => Assert.Equal(active, o.activeSelf));
+    }
+
     protected static T Add<T>(string tag = "Untagged") where T : Component, new() => Make(tag).AddComponent<T>();
 
     /// <summary>How often the stand-in has printed this line so far.</summary>

@@ -7,10 +7,10 @@ public class PlayerTests : EngineTest
     public void RunsAndLaunchesAChargedJumpOnlyFromTheGround()
     {
         GameObject ground = Make("ground");
-        GameObject body = Make("PlayerOne");
-        Rigidbody rb = body.AddComponent<Rigidbody>();
-        Animator anim = body.AddComponent<Animator>();
-        Player player = body.AddComponent<Player>();
+        Player player = MakePlayer("PlayerOne");
+        GameObject body = player.gameObject;
+        Rigidbody rb = body.GetComponent<Rigidbody>();
+        Animator anim = body.GetComponent<Animator>();
         player.minJump = 5;
         player.maxJump = 10;
         Engine.Frame();
@@ -69,17 +69,17 @@ public class PlayerTests : EngineTest
         switching.cam2 = Make();
         switching.audioListen1 = Add<AudioListener>();
         switching.audioListen2 = Add<AudioListener>();
-        void AssertPlayerOneSet(bool active)
-        {
-            Assert.All(new[] { switching.player1, switching.cam1, switching.audioListen1.gameObject }, o => Assert.Equal(active, o.activeSelf));
-            Assert.All(new[] { switching.player2, switching.cam2, switching.audioListen2.gameObject }, o => Assert.Equal(!active, o.activeSelf));
-        }
+        GameObject[] ones = { switching.player1, switching.cam1, switching.audioListen1.gameObject };
+        GameObject[] twos = { switching.player2, switching.cam2, switching.audioListen2.gameObject };
         Engine.Frame();
-        AssertPlayerOneSet(true);
+        AssertActive(true, ones);
+        AssertActive(false, twos);
         switching.SwitchPlayer();
-        AssertPlayerOneSet(false);
+        AssertActive(false, ones);
+        AssertActive(true, twos);
         switching.SwitchPlayer();
-        AssertPlayerOneSet(true);
+        AssertActive(true, ones);
+        AssertActive(false, twos);
 
         SwapButtonDisableTrigger trigger = Add<SwapButtonDisableTrigger>();
         trigger.swapButton = Make();

@@ -48,8 +48,15 @@ public class RespawnTests : EngineTest
         GameObject deadLine = Add<DeadLine>().gameObject;
         one.transform.parent = Make().transform;
         Engine.Frame();
-        Engine.Touch("OnTriggerEnter", one, sphere.gameObject);
-        Engine.Touch("OnTriggerEnter", one, spikes.gameObject);
+        void EnterTraps()
+        {
+            Engine.Touch("OnTriggerEnter", one, sphere.gameObject);
+            Engine.Touch("OnTriggerEnter", one, spikes.gameObject);
+        }
+        EnterTraps();
+        EnterTraps();
+        Assert.Equal(1, Printed("[animation] SphereTRap"));
+        Assert.Equal(1, Printed("[animation] fallingSpikesAnim"));
         followLight.lightIsFollowing = true;
         Physics.gravity = new Vector3(0, 19, 0);
 
@@ -69,6 +76,9 @@ public class RespawnTests : EngineTest
         Assert.Null(one.transform.parent);
         Assert.Equal(checkOne.transform.position, followLight.transform.position);
         Assert.False(sphere.hasDropTheSphereLevel02);
+        EnterTraps();
+        Assert.Equal(2, Printed("[animation] SphereTRap"));
+        Assert.Equal(2, Printed("[animation] fallingSpikesAnim"));
     }
 
     [Fact]
