@@ -223,6 +223,7 @@ namespace UnityEngine
             }
             target.destroyed = true;
             objects.Remove(target);
+            target.transform.Adopt(null);
             foreach (Transform child in target.transform)
             {
                 Kill(child.gameObject);
