@@ -141,8 +141,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public static Camera main => Engine.objects
-            .Where(o => o.activeInHierarchy && o.tag == "MainCamera")
+        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera")
             .Select(o => o.GetComponent<Camera>())
             .FirstOrDefault(c => c != null && c.enabled);
 

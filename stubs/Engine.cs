@@ -66,7 +66,7 @@ namespace UnityEngine
                 }
             }
             Send("LateUpdate");
-            foreach (NavMeshAgent agent in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<NavMeshAgent>().ToList())
+            foreach (NavMeshAgent agent in Active<NavMeshAgent>().ToList())
             {
                 if (agent.enabled)
                 {
@@ -186,6 +186,9 @@ namespace UnityEngine
         }
 
         static void Report(Exception e) => Console.WriteLine(e.GetType().Name + ": " + e.Message);
+
+        /// <summary>The components of type T on objects active in the hierarchy.</summary>
+        internal static IEnumerable<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
 
         static IEnumerable<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components).OfType<MonoBehaviour>();
 

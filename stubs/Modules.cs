@@ -44,12 +44,13 @@ namespace UnityEngine.AI
 
         internal void Move()
         {
+            if (!hasDestination)
+            {
+                return;
+            }
             Vector3 way = target - transform.position;
             float step = speed * Time.deltaTime;
-            if (hasDestination)
-            {
-                transform.position = way.magnitude <= step ? target : transform.position + way * (step / way.magnitude);
-            }
+            transform.position = way.magnitude <= step ? target : transform.position + way * (step / way.magnitude);
         }
     }
 }
