@@ -49,6 +49,8 @@ public abstract class EngineTest
         Assert.All(objects, o => Assert.Equal(active, o.activeSelf));
     }
 
+    protected static AudioClip Clip(string name) => new AudioClip { name = name };
+
     protected static T Add<T>(string tag = "Untagged") where T : Component, new() => Make(tag).AddComponent<T>();
 
     /// <summary>How often the stand-in has printed this line so far.</summary>

@@ -101,7 +101,7 @@ public class LevelTests : EngineTest
         Teleportation teleport = Add<Teleportation>();
         teleport.myPlayer = one;
         teleport.destination = Make("Untagged", new Vector3(9, 9, 0)).transform;
-        teleport.teleportSound = new AudioClip { name = "teleport" };
+        teleport.teleportSound = Clip("teleport");
         teleport.fadeInAndOutWhenDieAnim = Add<Animation>();
         Engine.Frame();
         Engine.Touch("OnTriggerEnter", Make("PlayerTwo"), teleport.gameObject);

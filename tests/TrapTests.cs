@@ -16,8 +16,6 @@ public class TrapTests : EngineTest
         Assert.True(trap.swoosh.isPlaying);
     }
 
-    static AudioClip Clip(string name) => new AudioClip { name = name };
-
     static GameObject[] Copies(string tag) => GameObject.FindGameObjectsWithTag(tag).Where(o => o.name.EndsWith("(Clone)")).ToArray();
 
     [Fact]
