@@ -86,6 +86,7 @@ public class LevelManager : MonoBehaviour
         PlayerTwo.transform.position = curCheckpointPlayersTwo.transform.position;
         playersTwoRB.isKinematic = false;
         PlayerTwo.SetActive(true);
+        PlayerTwo.transform.parent = null;
         
     }
 

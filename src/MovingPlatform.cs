@@ -11,9 +11,7 @@ public class MovingPlatform : MonoBehaviour
     {
         if (other.tag == "PlayerOne" || other.tag == "PlayerTwo")
         {
-            // Either player entering moves the single assigned player object, not necessarily the
-            // one that entered.
-            player.transform.parent = this.gameObject.transform;
+            other.transform.parent = this.gameObject.transform;
         }
     }
 
@@ -21,7 +19,7 @@ public class MovingPlatform : MonoBehaviour
     {
         if (other.tag == "PlayerOne" || other.tag == "PlayerTwo")
         {
-            player.transform.parent = null;
+            other.transform.parent = null;
         }
     }
 }

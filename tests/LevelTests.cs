@@ -76,19 +76,22 @@ public class LevelTests : EngineTest
     public void PlatformsCarryTheirPlayerWhileOnAndTheTeleportMovesIt()
     {
         GameObject one = Make("PlayerOne", new Vector3(0, 1, 0));
+        GameObject two = Make("PlayerTwo", new Vector3(0, 1, 0));
         MovingPlatform moving = Add<MovingPlatform>();
-        moving.player = one;
         TilitingPlatform tilting = Add<TilitingPlatform>();
         tilting.player = one;
         Engine.Frame();
 
-        Engine.Touch("OnTriggerEnter", Make("PlayerTwo"), moving.gameObject);
+        Engine.Touch("OnTriggerEnter", one, moving.gameObject);
+        Engine.Touch("OnTriggerEnter", two, moving.gameObject);
         moving.transform.position = new Vector3(3, 0, 0);
         Assert.Equal(new Vector3(3, 1, 0), one.transform.position);
+        Assert.Equal(new Vector3(3, 1, 0), two.transform.position);
         Engine.Touch("OnTriggerExit", one, moving.gameObject);
         moving.transform.position = Vector3.zero;
         Assert.Null(one.transform.parent);
         Assert.Equal(new Vector3(3, 1, 0), one.transform.position);
+        Assert.Equal(new Vector3(0, 1, 0), two.transform.position);
 
         Engine.Touch("OnCollisionEnter", Make("PlayerTwo"), tilting.gameObject);
         Assert.Null(one.transform.parent);

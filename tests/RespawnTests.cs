@@ -87,6 +87,7 @@ public class RespawnTests : EngineTest
         GameObject laser = Add<LaserBeamTrigger>().gameObject;
         SwingingTrap trap = Add<SwingingTrap>();
         trap.fadeInAndOutWhenDieAnim = fade;
+        two.transform.parent = Make().transform;
         Engine.Frame();
 
         Engine.Touch("OnTriggerEnter", two, laser);
@@ -94,6 +95,7 @@ public class RespawnTests : EngineTest
         Engine.Run(0.82f);
         Assert.True(two.activeSelf);
         Assert.Equal(checkTwo.transform.position, two.transform.position);
+        Assert.Null(two.transform.parent);
 
         two.transform.position = Vector3.zero;
         Engine.Touch("OnTriggerEnter", two, trap.gameObject);
