@@ -15,7 +15,7 @@ public class RollingStone : MonoBehaviour
         {
             // Each PlayerOne entry spawns another stone. Each one is destroyed after destroyTime
             // seconds.
-            GameObject stoneSpawn = Instantiate(stone, spawnPoint.transform.position, spawnPoint.transform.rotation) as GameObject;
+            GameObject stoneSpawn = Instantiate(stone, spawnPoint.transform.position, spawnPoint.transform.rotation);
             Destroy(stoneSpawn, destroyTime);
         }
     }
