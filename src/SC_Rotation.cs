@@ -14,7 +14,7 @@ public class SC_Rotation : MonoBehaviour
 		}
 		else
 		{
-			transform.Rotate(new Vector3(0, 0, 0));
+			transform.Rotate(Vector3.zero);
 		}
 	}
 }
