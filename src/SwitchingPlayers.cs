@@ -12,7 +12,7 @@ public class SwitchingPlayers : MonoBehaviour
     /// <summary>
     /// Names the player the next SwitchPlayer call activates. It alternates between 1 and 2.
     /// </summary>
-    int whichPlayerIsActive = 2;
+    int nextPlayerToActivate = 2;
 
     /// <summary>
     /// Only player one's camera and AudioListener start enabled, so a single listener is active.
@@ -34,14 +34,14 @@ public class SwitchingPlayers : MonoBehaviour
     public void SwitchPlayer()
     {
         // Any value other than 1 or 2 matches no case and changes nothing.
-        switch (whichPlayerIsActive)
+        switch (nextPlayerToActivate)
         {
             
             // Each case enables one player's set and disables the other's. This keeps one camera
             // and one listener.
             case 1:
                 
-                whichPlayerIsActive = 2;
+                nextPlayerToActivate = 2;
 
                 player1.gameObject.SetActive(true);
 
@@ -61,7 +61,7 @@ public class SwitchingPlayers : MonoBehaviour
 
             case 2 :
                 
-                whichPlayerIsActive = 1;
+                nextPlayerToActivate = 1;
 
                 player2.gameObject.SetActive(true);
 
